@@ -25,6 +25,15 @@ namespace SolnoMex.My {
         public MyComputer() : base(){
         }
     }
+    [GeneratedCode("MyTemplate", "11.0.0.0")]
+    [StandardModule, HideModuleName]
+    static class MyProject {
+        static readonly MyApplication m_MyApplication = new MyApplication();
+        [DebuggerHidden]
+        internal static MyApplication Application {
+            get { return m_MyApplication; }
+        }
+    }
 }
 namespace SolnoMex
 {
