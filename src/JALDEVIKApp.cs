@@ -349,7 +349,7 @@ namespace SolnoMex
             for (i = 0;i <= loopTo;i++)
             {
                 str += iItems[i];
-                if (i != cnt)
+                if (i != cnt - 1)
                 {
                     str += Separator;
                 }
@@ -362,7 +362,7 @@ namespace SolnoMex
             for (i = 0;i <= loopTo1;i++)
             {
                 str += iIndeces[i];
-                if (i != cnt)
+                if (i != cnt - 1)
                 {
                     str += Separator;
                 }
