@@ -11,6 +11,8 @@ namespace ATVDataServer
 {
     public class ATVApp : IATVApp
     {
+        object mAspenApp;
+        string mAspenFile;
         internal bool Changed = true;   // new, or changed since the last save or load
 
         public ATVApp(string name)
@@ -31,6 +33,22 @@ namespace ATVDataServer
             int equals = line.IndexOf('=');
             if (equals > 0)
                 Values[line.Substring(0, equals)] = line.Substring(equals + 1);
+        }
+
+        // Keeps the simulator's application object and file for ImportPSF.
+        public void SetAspenAppContext(ref object objAspenApp, ref string fNameAspenApp)
+        {
+            mAspenApp = objAspenApp;
+            mAspenFile = fNameAspenApp;
+        }
+
+        // Reads the simulator file's name=value lines into the values, then lets go of the simulator.
+        public void ImportPSF(int mode)
+        {
+            foreach (var line in File.ReadLines(mAspenFile))
+                SetValue(line);
+            Changed = true;
+            mAspenApp = null;
         }
     }
 
