@@ -21,7 +21,7 @@ namespace ATVDataServer
         }
 
         public string Name { get; }
-        public Dictionary<string, string> Values { get; } = new Dictionary<string, string>();
+        internal Dictionary<string, string> Values { get; } = new Dictionary<string, string>();
 
         public void Destroy()
         {
