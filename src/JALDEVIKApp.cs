@@ -181,6 +181,8 @@ namespace SolnoMex
             if (!Operators.CompareString(FileName, "", false).Equals(0))
             {
                 retval = mService.LoadApp(FileName, mService.Language);
+                if (!retval)
+                    return retval;
                 mService.Filename = FileName;
                 // Access the file's date & time
                mFileDateTime = Strings.UCase(Conversions.ToString(FileSystem.FileDateTime(FileName)));
@@ -218,6 +220,8 @@ namespace SolnoMex
             string FileName = mService.Filename;
             short saveMode = 1;
             var retval = mService.SaveApp(ref FileName, ref saveMode);
+            if (!retval)
+                return retval;
             // Access (save) the file's time
             mFileDateTime = Strings.UCase(Conversions.ToString(FileSystem.FileDateTime(mService.Filename)));
             

@@ -69,6 +69,7 @@ public class CaseTests
         app.FileNew("Hetran");
         Assert.False(app.IsSaved());
         Assert.False(app.FileSaveAs(""));
+        Assert.False(app.FileSave());
         Assert.True(app.FileSaveAs(file));
         Assert.True(app.IsSaved());
         Assert.Equal(file, app.GetFileName());
@@ -84,6 +85,8 @@ public class CaseTests
         var app = new JALDEVIKApp();
         string file = Path.GetTempFileName();
         Assert.False(app.FileOpen(file));
+        Assert.Equal("", app.GetFileName());
+        Assert.False(app.FileOpen(file + ".missing"));
         app.FileNew("Hetran");
         app.FileSaveAs(file);
         Assert.False(app.FileOpen(""));
