@@ -119,11 +119,11 @@ namespace SolnoMex
             
             if (!mService.IsDestroyed)
             {
-                retval = RuntimeHelpers.GetObjectValue(GetApp(AppName));
+                retval = GetApp(AppName);
                 if (retval == null)
                 {
                     if (FileNew(AppName))
-                        retval = RuntimeHelpers.GetObjectValue(GetApp(AppName));
+                        retval = GetApp(AppName);
                 }
             }
             
@@ -143,7 +143,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return null;
             
-            return mService.GetUomString(PQType, RuntimeHelpers.GetObjectValue(key));
+            return mService.GetUomString(PQType, key);
         }
         
         public object GetApp(string AppName)
@@ -164,7 +164,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return retval;
             
-            if (!Operators.CompareString(AppName, "", false).Equals(0) && (object)mService.LoadNewApp(AppName, mService.Language, (int)mService.DefaultUnits) != null)
+            if (!Operators.CompareString(AppName, "", false).Equals(0) && mService.LoadNewApp(AppName, mService.Language, mService.DefaultUnits) != null)
                 retval = true;
             
             return retval;
@@ -286,7 +286,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return null;
             
-            return RuntimeHelpers.GetObjectValue(GetApp("Hetran"));
+            return GetApp("Hetran");
         }
         
         public object Teams()
@@ -294,7 +294,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return null;
             
-            return RuntimeHelpers.GetObjectValue(GetApp("Teams"));
+            return GetApp("Teams");
         }
         
         public object Metals()
@@ -302,7 +302,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return null;
             
-            return RuntimeHelpers.GetObjectValue(GetApp("Metals"));
+            return GetApp("Metals");
         }
         
         public object Aerotran()
@@ -310,7 +310,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return null;
             
-            return RuntimeHelpers.GetObjectValue(GetApp("Aerotran"));
+            return GetApp("Aerotran");
         }
         
         public object Tasc()
@@ -318,7 +318,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return null;
             
-            return RuntimeHelpers.GetObjectValue(GetApp("Tasc"));
+            return GetApp("Tasc");
         }
         
         public object Acol()
@@ -326,7 +326,7 @@ namespace SolnoMex
             if (mService.IsDestroyed)
                 return null;
             
-            return RuntimeHelpers.GetObjectValue(GetApp("Acol"));
+            return GetApp("Acol");
         }
         
         public int GetList(string ListName, string Separator, ref string Items, ref string Indeces)
@@ -538,12 +538,12 @@ namespace SolnoMex
                         NewLateBinding.LateCall(withBlock, null, "SetAspenAppContext", argArgs, null, null, argCopyBack, true);
                         if (argCopyBack[0])
                         {
-                            objAspenApp = RuntimeHelpers.GetObjectValue(argArgs[0]);
+                            objAspenApp = argArgs[0];
                         }
 
                         if (argCopyBack[1])
                         {
-                            fNameAspenApp = (string)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(argArgs[1]), typeof(string));
+                            fNameAspenApp = (string)Conversions.ChangeType(argArgs[1], typeof(string));
                         }
 
                         // Import any PSFile now that we have the filepath and destroy all refs on the JALDEVIK Server
