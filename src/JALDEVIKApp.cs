@@ -201,11 +201,11 @@ namespace SolnoMex
             if (!Operators.CompareString(mService.Filename, "", false).Equals(0))
             {
                 // Compare the file time to see if we need to load it (load if different)
-               var dummyFileTime = Strings.UCase(Conversions.ToString(FileSystem.FileDateTime(mService.Filename)));
-                if (Operators.CompareString(mFileDateTime, dummyFileTime, false) != 0)
+               var currentFileTime = Strings.UCase(Conversions.ToString(FileSystem.FileDateTime(mService.Filename)));
+                if (Operators.CompareString(mFileDateTime, currentFileTime, false) != 0)
                 {
                     retval = mService.LoadApp(mService.Filename, -1);
-                    mFileDateTime = dummyFileTime;
+                    mFileDateTime = currentFileTime;
                 }
             }
             
@@ -245,13 +245,11 @@ namespace SolnoMex
         
         public void FileClose()
         {
-            IATVApp child;
             if (mService.IsDestroyed)
                 return;
             
-            foreach (var currentChild in mService.Apps.Values)
+            foreach (var child in mService.Apps.Values)
             {
-                child = currentChild;
                 if (!Operators.CompareString(child.Name, "UTILITIES", false).Equals(0))
                 {
                     child.Destroy();
@@ -331,26 +329,21 @@ namespace SolnoMex
         
         public int GetList(string ListName, string Separator, ref string Items, ref string Indeces)
         {
-            int retval;
             var iItems = new List<string>();
             var iIndeces = new List<string>();
             if (mService.IsDestroyed)
             {
-                retval = 0;
-                return retval;
+                return 0;
             }
 
             if (!mService.GetListCollection(ListName, ref iItems, ref iIndeces))
             {
-                retval = 0;
-                return retval;
+                return 0;
             }
 
             short cnt = (short)(iItems.Count);
             var str = default(string);
-            short i = default;
-            var loopTo = (short)(cnt - 1);
-            for (i = 0;i <= loopTo;i++)
+            for (short i = 0; i < cnt; i++)
             {
                 str += iItems[i];
                 if (i != cnt - 1)
@@ -360,10 +353,8 @@ namespace SolnoMex
             }
             
             Items = str;
-            iItems = default;
             str = "";
-            var loopTo1 = (short)(cnt - 1);
-            for (i = 0;i <= loopTo1;i++)
+            for (short i = 0; i < cnt; i++)
             {
                 str += iIndeces[i];
                 if (i != cnt - 1)
@@ -373,10 +364,8 @@ namespace SolnoMex
             }
             
             Indeces = str;
-            iIndeces = default;
-            retval = cnt;
             
-            return retval;
+            return cnt;
         }
         
         public int GetListCollection(string ListName, ref object Items, ref object Indeces)
@@ -531,11 +520,10 @@ namespace SolnoMex
                 if ((objAspenApp != null) && (mService != null) && !mService.IsDestroyed && mService.Apps.Count >= 1)
                 {
     {
-                        var withBlock = objJaldevikApp;
                         // SetAspenAppContext sets the server with the B-JAC FilePath & does all necessary import/export functions
                        object[] argArgs = new[] {objAspenApp, fNameAspenApp};
                         bool[] argCopyBack = new[] { true, true };
-                        NewLateBinding.LateCall(withBlock, null, "SetAspenAppContext", argArgs, null, null, argCopyBack, true);
+                        NewLateBinding.LateCall(objJaldevikApp, null, "SetAspenAppContext", argArgs, null, null, argCopyBack, true);
                         if (argCopyBack[0])
                         {
                             objAspenApp = argArgs[0];
