@@ -443,15 +443,12 @@ namespace SolnoMex
             mService.Version = mVersion;
             // *** 3-Version Methodology fix
             mService.ExecutionControl = 0;
-            
-            return;
         }
         
         // Minimum required functions
         public void PrintApp(ref string AppName, [Optional] [DefaultParameterValue(false)] ref bool PrintAllPages)
         {
             Interaction.MsgBox("PrintApp not implemented!", MsgBoxStyle.OkOnly, null);
-            return;
         }
     
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
